@@ -10,8 +10,7 @@ public class GameUIResultPage : SingletonA<GameUIResultPage>
     private Text m_textPlayTime;
     private Image m_imageScreenShoot;
     /// <summary>
-    /// Never assigned in the constructor, so ShowImage's writes to this array throw, and its catch
-    /// swallows the error.
+    /// The sub screenshot images, the children of ResultScreenShootSub in order.
     /// </summary>
     private Image[] m_aimageScreenShoots;
     private Transform m_tfScreenShootSub;
@@ -50,6 +49,13 @@ public class GameUIResultPage : SingletonA<GameUIResultPage>
         Transform transScreenShoot = m_goResultPage.transform.Find("ResultScreenShoot");
         GameObject goScreenShootMain = transScreenShoot.gameObject;
         m_imageScreenShoot = goScreenShootMain.GetComponent<Image>();
+
+        m_tfScreenShootSub = m_goResultPage.transform.Find("ResultScreenShootSub");
+        m_aimageScreenShoots = new Image[m_tfScreenShootSub.childCount];
+        for (int i = 0; i < m_aimageScreenShoots.Length; i++)
+        {
+            m_aimageScreenShoots[i] = m_tfScreenShootSub.GetChild(i).GetComponent<Image>();
+        }
 
         m_goThreeBtn = m_goResultObject.transform.Find("ThreeBtn").gameObject;
 
