@@ -14,30 +14,48 @@ namespace Example
 
         public static void Main()
         {
-            GameMainScript game = Scene.Load();
-            game.Start();
-            game.Update();
+            GameMainScript game = Start();
             PrintScreen();
             string strLine;
             while ((strLine = Console.ReadLine()) != null)
             {
-                string[] astrWords = strLine.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-                if (astrWords.Length == 0)
+                if (strLine.Trim() == "")
                 {
                     continue;
                 }
                 Console.WriteLine("> " + strLine.Trim());
-                if (astrWords.Length == 2)
-                {
-                    game.UIOnClick(float.Parse(astrWords[0], CultureInfo.InvariantCulture), float.Parse(astrWords[1], CultureInfo.InvariantCulture));
-                }
-                else
-                {
-                    game.OnKeypadBegan(astrWords[0]);
-                }
-                game.Update();
+                Play(game, strLine);
                 PrintScreen();
             }
+        }
+
+        /// <summary>
+        /// Loads the scene and starts GameMainScript as Unity would.
+        /// </summary>
+        public static GameMainScript Start()
+        {
+            GameMainScript game = Scene.Load();
+            game.Start();
+            game.Update();
+            return game;
+        }
+
+        /// <summary>
+        /// One line of input: a shot "x y" goes to UIOnClick, anything else is a keypad code; then
+        /// one Update.
+        /// </summary>
+        public static void Play(GameMainScript game, string strLine)
+        {
+            string[] astrWords = strLine.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+            if (astrWords.Length == 2)
+            {
+                game.UIOnClick(float.Parse(astrWords[0], CultureInfo.InvariantCulture), float.Parse(astrWords[1], CultureInfo.InvariantCulture));
+            }
+            else
+            {
+                game.OnKeypadBegan(astrWords[0]);
+            }
+            game.Update();
         }
 
         private static void PrintScreen()

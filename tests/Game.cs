@@ -20,17 +20,15 @@ public static class Game
         {
             if (s_game == null)
             {
-                s_game = Scene.Load();
-                s_game.Start();
-                s_game.Update();
+                s_game = Program.Start();
             }
             return s_game;
         }
     }
 
     /// <summary>
-    /// Each input as a line of the example: a keypad code or a shot "x y", then Update. Returns
-    /// what was written to the console.
+    /// Each input as a line of the example (Program.Play). Returns what was written to the
+    /// console.
     /// </summary>
     public static string Play(params string[] astrInputs)
     {
@@ -38,16 +36,7 @@ public static class Game
         {
             foreach (string strInput in astrInputs)
             {
-                string[] astrWords = strInput.Split(' ');
-                if (astrWords.Length == 2)
-                {
-                    Main.UIOnClick(float.Parse(astrWords[0]), float.Parse(astrWords[1]));
-                }
-                else
-                {
-                    Main.OnKeypadBegan(strInput);
-                }
-                Main.Update();
+                Program.Play(Main, strInput);
             }
         });
     }
