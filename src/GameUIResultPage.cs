@@ -46,9 +46,7 @@ public class GameUIResultPage : SingletonA<GameUIResultPage>
 
         m_textPlayTime = MHGameObjectManager.GetFirstChildToHaveString(m_goResultPage, "PlayTime").GetComponent<Text>();
 
-        Transform transScreenShoot = m_goResultPage.transform.Find("ResultScreenShoot");
-        GameObject goScreenShootMain = transScreenShoot.gameObject;
-        m_imageScreenShoot = goScreenShootMain.GetComponent<Image>();
+        m_imageScreenShoot = m_goResultPage.transform.Find("ResultScreenShoot").GetComponent<Image>();
 
         m_tfScreenShootSub = m_goResultPage.transform.Find("ResultScreenShootSub");
         m_aimageScreenShoots = new Image[m_tfScreenShootSub.childCount];
@@ -171,7 +169,7 @@ public class GameUIResultPage : SingletonA<GameUIResultPage>
                 Singleton<HttpHandler>.Instance.SendDataServer(
                    "game14",
                    0,
-                   (int)GameDataUtil.m_listPushData[(int)i][6],
+                   (int)GameDataUtil.m_listPushData[i][6],
                    1,
                    GameDataUtil.m_listPushData);
             }
@@ -190,8 +188,8 @@ public class GameUIResultPage : SingletonA<GameUIResultPage>
             for (int j = 1; j < 3; j++)
             {
                 Rect rect1 = new Rect(0, 0, GameDataUtil.m_ttTexture2Ds[j].width, GameDataUtil.m_ttTexture2Ds[j].height);
-                m_aimageScreenShoots[(j - 1)].sprite = Sprite.Create(GameDataUtil.m_ttTexture2Ds[j], rect1, new Vector2(0.5f, 0.5f));
-                m_aimageScreenShoots[(j - 1)].color = new Color(m_aimageScreenShoots[(j - 1)].color.r, m_aimageScreenShoots[(j - 1)].color.g, m_aimageScreenShoots[(j - 1)].color.b, 1);
+                m_aimageScreenShoots[j - 1].sprite = Sprite.Create(GameDataUtil.m_ttTexture2Ds[j], rect1, new Vector2(0.5f, 0.5f));
+                m_aimageScreenShoots[j - 1].color = new Color(m_aimageScreenShoots[j - 1].color.r, m_aimageScreenShoots[j - 1].color.g, m_aimageScreenShoots[j - 1].color.b, 1);
             }
 
             for (int k = 3; k < m_tfScreenShootSub.childCount; k++)
