@@ -15,7 +15,7 @@ public class GameUINotifyPage : SingletonA<GameUINotifyPage>
 
     public void StartA()
     {
-        m_goNotifyObject = GameObject.Find("NotifyPanel").gameObject;
+        m_goNotifyObject = GameObject.Find("NotifyPanel");
     }
 
     public void SetActive(bool bIsActive)
