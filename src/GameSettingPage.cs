@@ -135,7 +135,7 @@
       inputFields[0].text = SingletonA<Setting>.Instance.GetValueInt("nLimitBulletCount", 0).ToString();
       inputFields[1].text = SingletonA<Setting>.Instance.GetValueFloat("fLimitShootTime").ToString();
       inputFields[2].text = SingletonA<Setting>.Instance.GetValueInt("nLimitTime").ToString();
-      inputFields[3].text = (SingletonA<Setting>.Instance.GetValueInt("nMaxRound")).ToString();
+      inputFields[3].text = SingletonA<Setting>.Instance.GetValueInt("nMaxRound").ToString();
       toggles[0].isOn = SingletonA<Setting>.Instance.GetValueBool("bIsHitEffect");
       // The "Hide Shoot Point" toggle is bound to the bIsSoonBullet setting.
       toggles[1].isOn = SingletonA<Setting>.Instance.GetValueBool("bIsSoonBullet");
